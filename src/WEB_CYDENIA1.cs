@@ -46,7 +46,7 @@ namespace WebLookup
 			string cHtml = "";
 
 			WebLookup.wr_WEB1 oW1 = new WebLookup.wr_WEB1();
-			cHtml = oW1.WebPost1("",cKey);
+			cHtml = oW1.WebPost1(url,cKey);
 
 			aDatas = cHtml.Split('~');
 			return cHtml;
@@ -63,7 +63,7 @@ namespace WebLookup
 
 			string cHtml = "";
 			WebLookup.wr_WEB1 oW1 = new WebLookup.wr_WEB1();
-			cHtml = oW1.WebPost1("",cKey);
+			cHtml = oW1.WebPost1(url,cKey);
 			
 			aDatas = cHtml.Split('~');
 

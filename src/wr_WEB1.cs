@@ -13,7 +13,7 @@ namespace WebLookup
 			
 			try{
 				WebAccess.wr_WebClient oWebC = new WebAccess.wr_WebClient();
-				string cHtml = oWebC.WebPost1("http://203.0.113.10/work1/find-name.asp","csql="+cKey);	
+				string cHtml = oWebC.WebPost1(url+"/work1/find-name.asp","csql="+cKey);	
 				
 				if(cHtml.Length>2){
 					if(cHtml.Substring(0,4).Equals("OK :")){
