@@ -21,7 +21,7 @@ namespace WebLookup
 
 					}
 				}
-			}catch{
+			}catch(ArgumentOutOfRangeException){
 			}
 
 			return cR;

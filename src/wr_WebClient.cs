@@ -5,7 +5,7 @@ using System.Text;
 namespace WebAccess
 {
 	/// <summary>
-	/// wr_WebClient : posts form data to a web page and returns the reply as UTF-8 text
+	/// wr_WebClient : posts form data to a web page and returns the reply as UTF-8 text; throws if the request fails
 	/// </summary>
 	class wr_WebClient
 	{
@@ -13,10 +13,12 @@ namespace WebAccess
 
 		public string WebPost1(string url, string cData)
 		{
-			HttpRequestMessage oReq = new HttpRequestMessage(HttpMethod.Post, url);
+			using HttpRequestMessage oReq = new HttpRequestMessage(HttpMethod.Post, url);
 			oReq.Content = new StringContent(cData, Encoding.UTF8, "application/x-www-form-urlencoded");
-			HttpResponseMessage oRes = oHttp.Send(oReq);
-			return new StreamReader(oRes.Content.ReadAsStream(), Encoding.UTF8).ReadToEnd();
+			using HttpResponseMessage oRes = oHttp.Send(oReq);
+			oRes.EnsureSuccessStatusCode();
+			using StreamReader oSR = new StreamReader(oRes.Content.ReadAsStream(), Encoding.UTF8);
+			return oSR.ReadToEnd();
 		}
 	}
 }

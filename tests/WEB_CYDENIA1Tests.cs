@@ -1,4 +1,5 @@
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using Xunit;
 
@@ -59,11 +60,11 @@ namespace WebLookup.Tests
 		}
 
 		[Fact]
-		public void Find_NoPageGivesNothing()
+		public void Find_FailedRequestThrows()
 		{
 			WEB_CYDENIA1 oWeb = new WEB_CYDENIA1();
-			Assert.Equal("", oWeb.Find1(url + "/none", "502015"));
-			Assert.Equal(0, oWeb.Find2(url + "/none", "502015"));
+			Assert.Throws<HttpRequestException>(() => oWeb.Find1(url + "/none", "502015"));
+			Assert.Throws<HttpRequestException>(() => oWeb.Find2("http://localhost:1", "502015"));
 		}
 	}
 }
