@@ -64,7 +64,7 @@ namespace WebLookup.Tests
 		{
 			WEB_CYDENIA1 oWeb = new WEB_CYDENIA1();
 			Assert.Throws<HttpRequestException>(() => oWeb.Find1(url + "/none", "502015"));
-			Assert.Throws<HttpRequestException>(() => oWeb.Find2("http://localhost:1", "502015"));
+			Assert.Throws<HttpRequestException>(() => oWeb.Find2(url + "/none", "502015"));
 		}
 	}
 }
