@@ -33,7 +33,6 @@ namespace WebLookup
 			string cS = "";
 			bool lTag = false;
 			string cC;
-			ArrayList aD = new ArrayList();
 
 			cH = cH.Replace("<font color=Red>","");
 			cH = cH.Replace("</font>","");
@@ -80,11 +79,9 @@ namespace WebLookup
 			string cR="";
 			
 			ArrayList aRow = new ArrayList();
-			string cRow,cC;
 			int nC=0;
 			string cC1="";
 			for(int i=0; i<aDatas.Count; i++){
-				cC = aDatas[i].ToString();
 				if(nC < 9){
 					if((new Val(aDatas[i].ToString()).getDouble() > 100000000) && (aDatas[i].ToString().IndexOf('/') < 0) ){
 						cC1 = cC1.Replace(cKey+",",cKey);
