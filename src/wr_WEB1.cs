@@ -58,10 +58,10 @@ namespace WebLookup
 				}
 			}
 
-			string[] aKeys = cR.Split('~');
+			string[] aRows = cR.Split('~');
 			cR = "";
-			for(int i=0; i<aKeys.Length; i++){
-				string[] aRec = aKeys[i].Split(',');
+			for(int i=0; i<aRows.Length; i++){
+				string[] aRec = aRows[i].Split(',');
 				if(aRec.Length>=6){
 					cS = "";
 					for(int i1=0; i1<aRec.Length; i1++){
